@@ -244,6 +244,7 @@ namespace QUASATOR.CMS.DAL
                 if (!Convert.IsDBNull(dr["Description"])) DO.Description = Convert.ToString(dr["Description"]);
                 if (!Convert.IsDBNull(dr["OrderID"])) DO.OrderID = Convert.ToInt32(dr["OrderID"]);
                 if (!Convert.IsDBNull(dr["ParentID"])) DO.ParentID = Convert.ToInt32(dr["ParentID"]);
+                if (!Convert.IsDBNull(dr["IsHomePage"])) DO.IsHomePage = Convert.ToBoolean(dr["IsHomePage"]);
 
             }
 
