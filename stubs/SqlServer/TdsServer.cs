@@ -102,8 +102,12 @@ namespace SqlServerStandIn
             return header[0];
         }
 
+        /// <summary>
+        /// Frames the answer in packets of at most PacketSize bytes and sends them in one write.
+        /// </summary>
         static void Send(Stream stream, byte[] message)
         {
+            MemoryStream packets = new MemoryStream();
             int chunk = PacketSize - 8;
             byte packetId = 1;
             for (int offset = 0; offset == 0 || offset < message.Length; offset += chunk, packetId++)
@@ -111,9 +115,10 @@ namespace SqlServerStandIn
                 int length = Math.Min(chunk, message.Length - offset);
                 bool last = offset + length >= message.Length;
                 int total = length + 8;
-                stream.Write(new byte[] { TabularResult, (byte)(last ? 1 : 0), (byte)(total >> 8), (byte)total, 0, 0, packetId, 0 });
-                stream.Write(message, offset, length);
+                packets.Write(new byte[] { TabularResult, (byte)(last ? 1 : 0), (byte)(total >> 8), (byte)total, 0, 0, packetId, 0 });
+                packets.Write(message, offset, length);
             }
+            stream.Write(packets.ToArray());
         }
 
         static byte[] PreLoginAnswer()

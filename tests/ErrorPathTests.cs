@@ -1,0 +1,58 @@
+using System.Data.SqlClient;
+using QUASATOR.CMS.DAL;
+using QUASATOR.CMS.DO;
+using Xunit;
+
+namespace Cms.Dal.Tests
+{
+    /// <summary>The misses and failures that the DAL's callers rely on.</summary>
+    [Collection("Database")]
+    public class ErrorPathTests
+    {
+        [Fact]
+        public void SelectOfMissingKeyLeavesTheObjectUnchanged()
+        {
+            cmsBrandDAL dal = new cmsBrandDAL();
+            dal.DeleteAll();
+            cmsBrandDO asked = new cmsBrandDO { BrandID = 4242, Name = "as sent" };
+
+            cmsBrandDO read = dal.Select(asked);
+            Assert.Same(asked, read);
+            Assert.Equal((4242, "as sent", null), (read.BrandID, read.Name, read.Logo));
+        }
+
+        [Fact]
+        public void DeleteOfMissingKeyReturnsZero()
+        {
+            cmsOriginDAL dal = new cmsOriginDAL();
+            dal.DeleteAll();
+            dal.Insert(new cmsOriginDO { Origin = "Italy", Description = "" });
+
+            Assert.Equal(0, dal.Delete(new cmsOriginDO { OriginID = 4242 }));
+            Assert.Single(dal.SelectAll1());
+        }
+
+        [Fact]
+        public void SelectByUnknownCodeReturnsAFreshObject()
+        {
+            cmsPropertiesDAL dal = new cmsPropertiesDAL();
+            dal.DeleteAll();
+            dal.Insert(new cmsPropertiesDO { PropertyName = "Color", PropertyType = "text", ProductCategoryID = 1, PropertyCode = "COLOR" });
+
+            cmsPropertiesDO read = dal.SelectByCode("NOPE");
+            Assert.Equal((0, null), (read.PropertyID, read.PropertyCode));
+        }
+
+        [Fact]
+        public void InsertWithANullStringFailsWithSqlException()
+        {
+            cmsMenuDAL dal = new cmsMenuDAL();
+            dal.DeleteAll();
+
+            SqlException error = Assert.Throws<SqlException>(() => dal.Insert(new cmsMenuDO { Title = "home", Type = 1 }));
+            Assert.Equal(201, error.Number);
+            Assert.Contains("'@Link'", error.Message);
+            Assert.Empty(dal.SelectAll1());
+        }
+    }
+}
