@@ -100,8 +100,8 @@ namespace SqlServerStandIn
         /// </summary>
         int ExecuteSql(RpcRequest request, TokenWriter answer)
         {
-            IEnumerable<(string, object)> values = request.Parameters.Skip(2).Select(p => (p.Name, p.Value));
-            Run((string)request.Parameters[0].Value, values.ToList(), answer);
+            List<(string, object)> values = request.Parameters.Skip(2).Select(p => (p.Name, p.Value)).ToList();
+            Run((string)request.Parameters[0].Value, values, answer);
             return 0;
         }
 
