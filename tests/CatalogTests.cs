@@ -103,7 +103,7 @@ namespace Cms.Dal.Tests
             Assert.Equal((home, "HOME title", 2, true), (read.ProductCategoryID, read.ProductCategoryTitle, read.OrderID, read.IsHomePage));
         }
 
-        static cmsPropertiesDO Property(string code, int categoryID) => new cmsPropertiesDO
+        internal static cmsPropertiesDO Property(string code, int categoryID) => new cmsPropertiesDO
         {
             PropertyName = code + " name", PropertyType = "text", ProductCategoryID = categoryID, PropertyCode = code,
         };

@@ -37,7 +37,7 @@ namespace Cms.Dal.Tests
         {
             cmsPropertiesDAL dal = new cmsPropertiesDAL();
             dal.DeleteAll();
-            dal.Insert(new cmsPropertiesDO { PropertyName = "Color", PropertyType = "text", ProductCategoryID = 1, PropertyCode = "COLOR" });
+            dal.Insert(CatalogTests.Property("COLOR", 1));
 
             cmsPropertiesDO read = dal.SelectByCode("NOPE");
             Assert.Equal((0, null), (read.PropertyID, read.PropertyCode));

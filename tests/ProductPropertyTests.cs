@@ -70,8 +70,8 @@ namespace Cms.Dal.Tests
             }
             cmsPropertiesDAL properties = new cmsPropertiesDAL();
             properties.DeleteAll();
-            int color = properties.Insert(new cmsPropertiesDO { PropertyName = "Color", PropertyType = "text", ProductCategoryID = 1, PropertyCode = "COLOR" });
-            int size = properties.Insert(new cmsPropertiesDO { PropertyName = "Size", PropertyType = "text", ProductCategoryID = 1, PropertyCode = "SIZE" });
+            int color = properties.Insert(CatalogTests.Property("COLOR", 1));
+            int size = properties.Insert(CatalogTests.Property("SIZE", 1));
 
             Assert.Equal(0, dal.UpdateOrInsertExcel("SHIRT", "COLOR", "red"));
             Assert.Equal(0, dal.UpdateOrInsertExcel("MUG", "SIZE", "0.3 l"));
@@ -106,9 +106,9 @@ namespace Cms.Dal.Tests
         {
             cmsPropertiesDAL properties = new cmsPropertiesDAL();
             properties.DeleteAll();
-            int color = properties.Insert(new cmsPropertiesDO { PropertyName = "Color", PropertyType = "text", ProductCategoryID = 5, PropertyCode = "COLOR" });
-            int size = properties.Insert(new cmsPropertiesDO { PropertyName = "Size", PropertyType = "text", ProductCategoryID = 5, PropertyCode = "SIZE" });
-            int voltage = properties.Insert(new cmsPropertiesDO { PropertyName = "Voltage", PropertyType = "text", ProductCategoryID = 6, PropertyCode = "VOLT" });
+            int color = properties.Insert(CatalogTests.Property("COLOR", 5));
+            int size = properties.Insert(CatalogTests.Property("SIZE", 5));
+            int voltage = properties.Insert(CatalogTests.Property("VOLT", 6));
             Add(1, color, "red");
             Add(2, size, "XL");
             Add(1, voltage, "230");
