@@ -126,13 +126,13 @@ CREATE TABLE cmsProduct (
 )
 GO
 
-CREATE PROCEDURE spcmsBrand_Insert @Name nvarchar(255), @Description ntext, @Logo nvarchar(255) AS
+CREATE PROCEDURE spcmsBrand_Insert @Name nvarchar(255) = NULL, @Description ntext = NULL, @Logo nvarchar(255) = NULL AS
 INSERT INTO cmsBrand (Name, Description, Logo)
 VALUES (@Name, @Description, @Logo);
 RETURN SCOPE_IDENTITY();
 GO
 
-CREATE PROCEDURE spcmsBrand_UpdateByPK @BrandID int, @Name nvarchar(255), @Description ntext, @Logo nvarchar(255) AS
+CREATE PROCEDURE spcmsBrand_UpdateByPK @BrandID int, @Name nvarchar(255) = NULL, @Description ntext = NULL, @Logo nvarchar(255) = NULL AS
 UPDATE cmsBrand SET Name = @Name, Description = @Description, Logo = @Logo
 WHERE BrandID = @BrandID;
 RETURN @@ERROR;
@@ -154,13 +154,13 @@ CREATE PROCEDURE spcmsBrand_GetAll AS
 SELECT BrandID, Name, Description, Logo FROM cmsBrand;
 GO
 
-CREATE PROCEDURE spcmsCustomer_Insert @FullName nvarchar(255), @UserName nvarchar(100), @Password nvarchar(100), @Sex bit, @Brithday datetime, @Email nvarchar(255), @Phone nvarchar(50), @Address nvarchar(500), @RegisterDay datetime, @IsEnable bit, @IsVangLai bit AS
+CREATE PROCEDURE spcmsCustomer_Insert @FullName nvarchar(255) = NULL, @UserName nvarchar(100) = NULL, @Password nvarchar(100) = NULL, @Sex bit, @Brithday datetime, @Email nvarchar(255) = NULL, @Phone nvarchar(50) = NULL, @Address nvarchar(500) = NULL, @RegisterDay datetime, @IsEnable bit, @IsVangLai bit AS
 INSERT INTO cmsCustomer (FullName, UserName, Password, Sex, Brithday, Email, Phone, Address, RegisterDay, IsEnable, IsVangLai)
 VALUES (@FullName, @UserName, @Password, @Sex, @Brithday, @Email, @Phone, @Address, @RegisterDay, @IsEnable, @IsVangLai);
 RETURN SCOPE_IDENTITY();
 GO
 
-CREATE PROCEDURE spcmsCustomer_UpdateByPK @Id int, @FullName nvarchar(255), @UserName nvarchar(100), @Password nvarchar(100), @Sex bit, @Brithday datetime, @Email nvarchar(255), @Phone nvarchar(50), @Address nvarchar(500), @RegisterDay datetime, @IsEnable bit, @IsVangLai bit AS
+CREATE PROCEDURE spcmsCustomer_UpdateByPK @Id int, @FullName nvarchar(255) = NULL, @UserName nvarchar(100) = NULL, @Password nvarchar(100) = NULL, @Sex bit, @Brithday datetime, @Email nvarchar(255) = NULL, @Phone nvarchar(50) = NULL, @Address nvarchar(500) = NULL, @RegisterDay datetime, @IsEnable bit, @IsVangLai bit AS
 UPDATE cmsCustomer SET FullName = @FullName, UserName = @UserName, Password = @Password, Sex = @Sex, Brithday = @Brithday, Email = @Email, Phone = @Phone, Address = @Address, RegisterDay = @RegisterDay, IsEnable = @IsEnable, IsVangLai = @IsVangLai
 WHERE Id = @Id;
 RETURN @@ERROR;
@@ -194,13 +194,13 @@ CREATE PROCEDURE spcmsCustomer_SelectRegistration @Username nvarchar(100) AS
 SELECT Id, FullName, UserName, Password, Sex, Brithday, Email, Phone, Address, RegisterDay, IsEnable, IsVangLai FROM cmsCustomer WHERE UserName = @Username;
 GO
 
-CREATE PROCEDURE spcmsEmail_Insert @Email varchar(255), @GreateDate datetime, @OrderID int AS
+CREATE PROCEDURE spcmsEmail_Insert @Email varchar(255) = NULL, @GreateDate datetime, @OrderID int AS
 INSERT INTO cmsEmail (Email, GreateDate, OrderID)
 VALUES (@Email, @GreateDate, @OrderID);
 RETURN SCOPE_IDENTITY();
 GO
 
-CREATE PROCEDURE spcmsEmail_UpdateByPK @EmailID int, @Email varchar(255), @GreateDate datetime, @OrderID int AS
+CREATE PROCEDURE spcmsEmail_UpdateByPK @EmailID int, @Email varchar(255) = NULL, @GreateDate datetime, @OrderID int AS
 UPDATE cmsEmail SET Email = @Email, GreateDate = @GreateDate, OrderID = @OrderID
 WHERE EmailID = @EmailID;
 RETURN @@ERROR;
@@ -222,13 +222,13 @@ CREATE PROCEDURE spcmsEmail_GetAll AS
 SELECT EmailID, Email, GreateDate, OrderID FROM cmsEmail;
 GO
 
-CREATE PROCEDURE spcmsMenu_Insert @Title nvarchar(255), @Link nvarchar(500), @Type int, @OrderID int, @RootLevel int, @ParentID int, @Module int AS
+CREATE PROCEDURE spcmsMenu_Insert @Title nvarchar(255) = NULL, @Link nvarchar(500) = NULL, @Type int, @OrderID int, @RootLevel int, @ParentID int, @Module int AS
 INSERT INTO cmsMenu (Title, Link, Type, OrderID, RootLevel, ParentID, Module)
 VALUES (@Title, @Link, @Type, @OrderID, @RootLevel, @ParentID, @Module);
 RETURN SCOPE_IDENTITY();
 GO
 
-CREATE PROCEDURE spcmsMenu_UpdateByPK @MenuID int, @Title nvarchar(255), @Link nvarchar(500), @Type int, @OrderID int, @RootLevel int, @ParentID int, @Module int AS
+CREATE PROCEDURE spcmsMenu_UpdateByPK @MenuID int, @Title nvarchar(255) = NULL, @Link nvarchar(500) = NULL, @Type int, @OrderID int, @RootLevel int, @ParentID int, @Module int AS
 UPDATE cmsMenu SET Title = @Title, Link = @Link, Type = @Type, OrderID = @OrderID, RootLevel = @RootLevel, ParentID = @ParentID, Module = @Module
 WHERE MenuID = @MenuID;
 RETURN @@ERROR;
@@ -294,13 +294,13 @@ CREATE PROCEDURE spcmsOrderDetail_GetByOrderID @OrderId int AS
 SELECT Id, OrderId, ProductId, Price, Qty FROM cmsOrderDetails WHERE OrderId = @OrderId;
 GO
 
-CREATE PROCEDURE spcmsOrders_Insert @CustomerId int, @CreateDate datetime, @IsEnable bit, @Status bit, @DateOfStart datetime, @DateOfFisnish datetime, @Address nvarchar(500), @Note nvarchar(1000), @Phone varchar(50), @IsView bit AS
+CREATE PROCEDURE spcmsOrders_Insert @CustomerId int, @CreateDate datetime, @IsEnable bit, @Status bit, @DateOfStart datetime, @DateOfFisnish datetime, @Address nvarchar(500) = NULL, @Note nvarchar(1000) = NULL, @Phone varchar(50) = NULL, @IsView bit AS
 INSERT INTO cmsOrders (CustomerId, CreateDate, IsEnable, Status, DateOfStart, DateOfFisnish, Address, Note, Phone, IsView)
 VALUES (@CustomerId, @CreateDate, @IsEnable, @Status, @DateOfStart, @DateOfFisnish, @Address, @Note, @Phone, @IsView);
 RETURN SCOPE_IDENTITY();
 GO
 
-CREATE PROCEDURE spcmsOrders_UpdateByPK @Id int, @CustomerId int, @CreateDate datetime, @IsEnable bit, @Status bit, @DateOfStart datetime, @DateOfFisnish datetime, @Address nvarchar(500), @Note nvarchar(1000), @Phone varchar(50), @IsView bit AS
+CREATE PROCEDURE spcmsOrders_UpdateByPK @Id int, @CustomerId int, @CreateDate datetime, @IsEnable bit, @Status bit, @DateOfStart datetime, @DateOfFisnish datetime, @Address nvarchar(500) = NULL, @Note nvarchar(1000) = NULL, @Phone varchar(50) = NULL, @IsView bit AS
 UPDATE cmsOrders SET CustomerId = @CustomerId, CreateDate = @CreateDate, IsEnable = @IsEnable, Status = @Status, DateOfStart = @DateOfStart, DateOfFisnish = @DateOfFisnish, Address = @Address, Note = @Note, Phone = @Phone, IsView = @IsView
 WHERE Id = @Id;
 RETURN @@ERROR;
@@ -322,13 +322,13 @@ CREATE PROCEDURE spcmsOrders_GetAll AS
 SELECT Id, CustomerId, CreateDate, IsEnable, Status, DateOfStart, DateOfFisnish, Address, Note, Phone, IsView FROM cmsOrders;
 GO
 
-CREATE PROCEDURE spcmsOrigin_Insert @Origin nvarchar(255), @Description ntext AS
+CREATE PROCEDURE spcmsOrigin_Insert @Origin nvarchar(255) = NULL, @Description ntext = NULL AS
 INSERT INTO cmsOrigin (Origin, Description)
 VALUES (@Origin, @Description);
 RETURN SCOPE_IDENTITY();
 GO
 
-CREATE PROCEDURE spcmsOrigin_UpdateByPK @OriginID int, @Origin nvarchar(255), @Description ntext AS
+CREATE PROCEDURE spcmsOrigin_UpdateByPK @OriginID int, @Origin nvarchar(255) = NULL, @Description ntext = NULL AS
 UPDATE cmsOrigin SET Origin = @Origin, Description = @Description
 WHERE OriginID = @OriginID;
 RETURN @@ERROR;
@@ -350,13 +350,13 @@ CREATE PROCEDURE spcmsOrigin_GetAll AS
 SELECT OriginID, Origin, Description FROM cmsOrigin;
 GO
 
-CREATE PROCEDURE spcmsProductCategory_Insert @ProductCategoryCode nvarchar(50), @ProductCategoryTitle nvarchar(255), @Description nvarchar(1000), @OrderID int, @ParentID int, @IsHomePage bit AS
+CREATE PROCEDURE spcmsProductCategory_Insert @ProductCategoryCode nvarchar(50) = NULL, @ProductCategoryTitle nvarchar(255) = NULL, @Description nvarchar(1000) = NULL, @OrderID int, @ParentID int, @IsHomePage bit AS
 INSERT INTO cmsProductCategory (ProductCategoryCode, ProductCategoryTitle, Description, OrderID, ParentID, IsHomePage)
 VALUES (@ProductCategoryCode, @ProductCategoryTitle, @Description, @OrderID, @ParentID, @IsHomePage);
 RETURN SCOPE_IDENTITY();
 GO
 
-CREATE PROCEDURE spcmsProductCategory_UpdateByPK @ProductCategoryID int, @ProductCategoryCode nvarchar(50), @ProductCategoryTitle nvarchar(255), @Description nvarchar(1000), @OrderID int, @ParentID int, @IsHomePage bit AS
+CREATE PROCEDURE spcmsProductCategory_UpdateByPK @ProductCategoryID int, @ProductCategoryCode nvarchar(50) = NULL, @ProductCategoryTitle nvarchar(255) = NULL, @Description nvarchar(1000) = NULL, @OrderID int, @ParentID int, @IsHomePage bit AS
 UPDATE cmsProductCategory SET ProductCategoryCode = @ProductCategoryCode, ProductCategoryTitle = @ProductCategoryTitle, Description = @Description, OrderID = @OrderID, ParentID = @ParentID, IsHomePage = @IsHomePage
 WHERE ProductCategoryID = @ProductCategoryID;
 RETURN @@ERROR;
@@ -386,13 +386,13 @@ CREATE PROCEDURE spcmsProductCategory_GetByCode @ProductCategoryCode nvarchar(50
 SELECT ProductCategoryID, ProductCategoryCode, ProductCategoryTitle, Description, OrderID, ParentID, IsHomePage FROM cmsProductCategory WHERE ProductCategoryCode = @ProductCategoryCode;
 GO
 
-CREATE PROCEDURE spcmsProductProperty_Insert @ProductID int, @PropertyID int, @Value nvarchar(1000) AS
+CREATE PROCEDURE spcmsProductProperty_Insert @ProductID int, @PropertyID int, @Value nvarchar(1000) = NULL AS
 INSERT INTO cmsProductProperty (ProductID, PropertyID, Value)
 VALUES (@ProductID, @PropertyID, @Value);
 RETURN SCOPE_IDENTITY();
 GO
 
-CREATE PROCEDURE spcmsProductProperty_UpdateByPK @ProductPropertyID int, @ProductID int, @PropertyID int, @Value nvarchar(1000) AS
+CREATE PROCEDURE spcmsProductProperty_UpdateByPK @ProductPropertyID int, @ProductID int, @PropertyID int, @Value nvarchar(1000) = NULL AS
 UPDATE cmsProductProperty SET ProductID = @ProductID, PropertyID = @PropertyID, Value = @Value
 WHERE ProductPropertyID = @ProductPropertyID;
 RETURN @@ERROR;
@@ -414,7 +414,7 @@ CREATE PROCEDURE spcmsProductProperty_GetAll AS
 SELECT ProductPropertyID, ProductID, PropertyID, Value FROM cmsProductProperty;
 GO
 
-CREATE PROCEDURE spcmsProductProperty_UpdateOrInsert @ProductID int, @PropertyID int, @Value nvarchar(1000) AS
+CREATE PROCEDURE spcmsProductProperty_UpdateOrInsert @ProductID int, @PropertyID int, @Value nvarchar(1000) = NULL AS
 UPDATE cmsProductProperty SET Value = @Value
 WHERE ProductID = @ProductID AND PropertyID = @PropertyID;
 INSERT INTO cmsProductProperty (ProductID, PropertyID, Value)
@@ -423,7 +423,7 @@ WHERE NOT EXISTS (SELECT 1 FROM cmsProductProperty WHERE ProductID = @ProductID 
 RETURN @@ERROR;
 GO
 
-CREATE PROCEDURE spcmsProductProperty_InsertOrUpdate @ProductCode nvarchar(50), @PropertyCode nvarchar(50), @Value nvarchar(1000) AS
+CREATE PROCEDURE spcmsProductProperty_InsertOrUpdate @ProductCode nvarchar(50), @PropertyCode nvarchar(50), @Value nvarchar(1000) = NULL AS
 UPDATE cmsProductProperty SET Value = @Value
 WHERE ProductID IN (SELECT ProductID FROM cmsProduct WHERE ProductCode = @ProductCode)
 AND PropertyID IN (SELECT PropertyID FROM cmsProperties WHERE PropertyCode = @PropertyCode);
@@ -474,13 +474,13 @@ CREATE PROCEDURE spcmsPromotion_GetAll AS
 SELECT PromotionID, ProductID, OldPrice, SalePrice, [From], [To], IsHomePage, IsAcitve, IsFinished, OrderID, GreateDate FROM cmsPromotion;
 GO
 
-CREATE PROCEDURE spcmsProperties_Insert @PropertyName nvarchar(255), @PropertyType nvarchar(50), @ProductCategoryID int, @PropertyCode nvarchar(50) AS
+CREATE PROCEDURE spcmsProperties_Insert @PropertyName nvarchar(255) = NULL, @PropertyType nvarchar(50) = NULL, @ProductCategoryID int, @PropertyCode nvarchar(50) = NULL AS
 INSERT INTO cmsProperties (PropertyName, PropertyType, ProductCategoryID, PropertyCode)
 VALUES (@PropertyName, @PropertyType, @ProductCategoryID, @PropertyCode);
 RETURN SCOPE_IDENTITY();
 GO
 
-CREATE PROCEDURE spcmsProperties_UpdateByPK @PropertyID int, @PropertyName nvarchar(255), @PropertyType nvarchar(50), @ProductCategoryID int, @PropertyCode nvarchar(50) AS
+CREATE PROCEDURE spcmsProperties_UpdateByPK @PropertyID int, @PropertyName nvarchar(255) = NULL, @PropertyType nvarchar(50) = NULL, @ProductCategoryID int, @PropertyCode nvarchar(50) = NULL AS
 UPDATE cmsProperties SET PropertyName = @PropertyName, PropertyType = @PropertyType, ProductCategoryID = @ProductCategoryID, PropertyCode = @PropertyCode
 WHERE PropertyID = @PropertyID;
 RETURN @@ERROR;

@@ -23,8 +23,9 @@ namespace Cms.Dal.Tests
             cmsBrandDO read = dal.Select(new cmsBrandDO { BrandID = acme });
             Assert.Equal(("Acme Ltd", "Hand tools", "acme2.png"), (read.Name, read.Description, read.Logo));
             Assert.Equal(new[] { (acme, "Acme Ltd"), (bolt, "Bolt") }, dal.SelectAll1().Cast<cmsBrandDO>().Select(b => (b.BrandID, b.Name)));
+            Assert.Equal(0, dal.Update(new cmsBrandDO { BrandID = bolt, Name = "Bolt", Description = "Nuts" }));
             DataTable table = dal.SelectAll();
-            Assert.Equal(new object[] { bolt, "Bolt", "Nuts", "bolt.png" }, table.Rows[1].ItemArray);
+            Assert.Equal(new object[] { bolt, "Bolt", "Nuts", DBNull.Value }, table.Rows[1].ItemArray);
 
             Assert.Equal(1, dal.Delete(new cmsBrandDO { BrandID = bolt }));
             Assert.Equal(1, dal.DeleteAll());

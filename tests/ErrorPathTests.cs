@@ -44,15 +44,11 @@ namespace Cms.Dal.Tests
         }
 
         [Fact]
-        public void InsertWithANullStringFailsWithSqlException()
+        public void LookupWithANullKeyFailsWithSqlException()
         {
-            cmsMenuDAL dal = new cmsMenuDAL();
-            dal.DeleteAll();
-
-            SqlException error = Assert.Throws<SqlException>(() => dal.Insert(new cmsMenuDO { Title = "home", Type = 1 }));
+            SqlException error = Assert.Throws<SqlException>(() => new cmsPropertiesDAL().SelectByCode(null));
             Assert.Equal(201, error.Number);
-            Assert.Contains("'@Link'", error.Message);
-            Assert.Empty(dal.SelectAll1());
+            Assert.Contains("'@PropertyCode'", error.Message);
         }
     }
 }

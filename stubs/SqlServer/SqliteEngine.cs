@@ -17,11 +17,15 @@ namespace SqlServerStandIn
         public int Number { get; }
     }
 
-    /// <summary>A stored procedure of the script: its name, parameters and statements.</summary>
+    /// <summary>
+    /// A stored procedure of the script: its name, parameters (those declared "= NULL" also in
+    /// NullDefaults) and statements.
+    /// </summary>
     sealed class Procedure
     {
         public string Name;
         public List<string> Parameters = new List<string>();
+        public HashSet<string> NullDefaults = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         public List<string> Statements = new List<string>();
     }
 
@@ -33,7 +37,7 @@ namespace SqlServerStandIn
         static readonly Regex CommentLine = new Regex(@"^\s*--.*$", RegexOptions.Multiline);
         static readonly Regex Identity = new Regex(@"\bint\s+IDENTITY\s*\(\s*1\s*,\s*1\s*\)\s+PRIMARY\s+KEY", RegexOptions.IgnoreCase);
         static readonly Regex CreateProcedure = new Regex(@"^CREATE\s+PROCEDURE\s+(\w+)(.*?)\bAS\b(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
-        static readonly Regex Parameter = new Regex(@"(@\w+)\s+\w+");
+        static readonly Regex Parameter = new Regex(@"(@\w+)\s+\w+(\s*\(\s*\d+\s*\))?(\s*=\s*NULL\b)?", RegexOptions.IgnoreCase);
 
         readonly SqliteConnection connection = new SqliteConnection("Data Source=:memory:");
         readonly Dictionary<string, Procedure> procedures = new Dictionary<string, Procedure>(StringComparer.OrdinalIgnoreCase);
@@ -55,7 +59,11 @@ namespace SqlServerStandIn
                 {
                     Procedure kept = new Procedure { Name = procedure.Groups[1].Value };
                     foreach (Match parameter in Parameter.Matches(procedure.Groups[2].Value))
+                    {
                         kept.Parameters.Add(parameter.Groups[1].Value);
+                        if (parameter.Groups[3].Success)
+                            kept.NullDefaults.Add(parameter.Groups[1].Value);
+                    }
                     kept.Statements.AddRange(procedure.Groups[3].Value.Split(';').Select(s => s.Trim()).Where(s => s.Length > 0));
                     procedures[kept.Name] = kept;
                 }
@@ -113,9 +121,10 @@ namespace SqlServerStandIn
             foreach (string name in procedure.Parameters)
             {
                 RpcParameter sent = request.Parameters.FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
-                if (sent == null || sent.IsDefault)
+                bool useDefault = sent == null || sent.IsDefault;
+                if (useDefault && !procedure.NullDefaults.Contains(name))
                     throw new ServerError(201, $"Procedure or function '{procedure.Name}' expects parameter '{name}', which was not supplied.");
-                values.Add((name, sent.Value));
+                values.Add((name, useDefault ? DBNull.Value : sent.Value));
             }
             foreach (string statement in procedure.Statements)
             {
