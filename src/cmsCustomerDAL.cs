@@ -19,47 +19,47 @@ namespace QUASATOR.CMS.DAL
             SelectCommand.CommandText = "spcmsCustomer_Insert";
 
             SqlParameter parFullName = new SqlParameter("@FullName", SqlDbType.NVarChar);
-            parFullName.Value = objcmsCustomerDO.FullName as string;
+            parFullName.Value = objcmsCustomerDO.FullName;
             SelectCommand.Parameters.Add(parFullName); 
 				
             SqlParameter parUserName = new SqlParameter("@UserName", SqlDbType.NVarChar);
-            parUserName.Value = objcmsCustomerDO.UserName as string;
+            parUserName.Value = objcmsCustomerDO.UserName;
             SelectCommand.Parameters.Add(parUserName); 
 				
             SqlParameter parPassword = new SqlParameter("@Password", SqlDbType.NVarChar);
-            parPassword.Value = objcmsCustomerDO.Password as string;
+            parPassword.Value = objcmsCustomerDO.Password;
             SelectCommand.Parameters.Add(parPassword); 
 				
             SqlParameter parSex = new SqlParameter("@Sex", SqlDbType.Bit);
-            parSex.Value = objcmsCustomerDO.Sex as object;
+            parSex.Value = objcmsCustomerDO.Sex;
             SelectCommand.Parameters.Add(parSex); 
 				
             SqlParameter parBrithday = new SqlParameter("@Brithday", SqlDbType.DateTime);
-            parBrithday.Value = objcmsCustomerDO.Brithday as object;
+            parBrithday.Value = objcmsCustomerDO.Brithday;
             SelectCommand.Parameters.Add(parBrithday); 
 				
             SqlParameter parEmail = new SqlParameter("@Email", SqlDbType.NVarChar);
-            parEmail.Value = objcmsCustomerDO.Email as string;
+            parEmail.Value = objcmsCustomerDO.Email;
             SelectCommand.Parameters.Add(parEmail); 
 				
             SqlParameter parPhone = new SqlParameter("@Phone", SqlDbType.NVarChar);
-            parPhone.Value = objcmsCustomerDO.Phone as string;
+            parPhone.Value = objcmsCustomerDO.Phone;
             SelectCommand.Parameters.Add(parPhone); 
 				
             SqlParameter parAddress = new SqlParameter("@Address", SqlDbType.NVarChar);
-            parAddress.Value = objcmsCustomerDO.Address as string;
+            parAddress.Value = objcmsCustomerDO.Address;
             SelectCommand.Parameters.Add(parAddress); 
 				
             SqlParameter parRegisterDay = new SqlParameter("@RegisterDay", SqlDbType.DateTime);
-            parRegisterDay.Value = objcmsCustomerDO.RegisterDay as object;
+            parRegisterDay.Value = objcmsCustomerDO.RegisterDay;
             SelectCommand.Parameters.Add(parRegisterDay); 
 				
             SqlParameter parIsEnable = new SqlParameter("@IsEnable", SqlDbType.Bit);
-            parIsEnable.Value = objcmsCustomerDO.IsEnable as object;
+            parIsEnable.Value = objcmsCustomerDO.IsEnable;
             SelectCommand.Parameters.Add(parIsEnable);
 
             SqlParameter parIsVangLai = new SqlParameter("@IsVangLai", SqlDbType.Bit);
-            parIsVangLai.Value = objcmsCustomerDO.IsVangLai as object;
+            parIsVangLai.Value = objcmsCustomerDO.IsVangLai;
             SelectCommand.Parameters.Add(parIsVangLai);
 
 
@@ -82,51 +82,51 @@ namespace QUASATOR.CMS.DAL
             SelectCommand.CommandText = "spcmsCustomer_UpdateByPK";
 
             SqlParameter parId = new SqlParameter("@Id", SqlDbType.Int);
-            parId.Value = (int)objcmsCustomerDO.Id;
+            parId.Value = objcmsCustomerDO.Id;
             SelectCommand.Parameters.Add(parId);
 				
             SqlParameter parFullName = new SqlParameter("@FullName", SqlDbType.NVarChar);
-            parFullName.Value = objcmsCustomerDO.FullName as string;
+            parFullName.Value = objcmsCustomerDO.FullName;
             SelectCommand.Parameters.Add(parFullName); 
 				
             SqlParameter parUserName = new SqlParameter("@UserName", SqlDbType.NVarChar);
-            parUserName.Value = objcmsCustomerDO.UserName as string;
+            parUserName.Value = objcmsCustomerDO.UserName;
             SelectCommand.Parameters.Add(parUserName); 
 				
             SqlParameter parPassword = new SqlParameter("@Password", SqlDbType.NVarChar);
-            parPassword.Value = objcmsCustomerDO.Password as string;
+            parPassword.Value = objcmsCustomerDO.Password;
             SelectCommand.Parameters.Add(parPassword); 
 				
             SqlParameter parSex = new SqlParameter("@Sex", SqlDbType.Bit);
-            parSex.Value = objcmsCustomerDO.Sex as object;
+            parSex.Value = objcmsCustomerDO.Sex;
             SelectCommand.Parameters.Add(parSex); 
 				
             SqlParameter parBrithday = new SqlParameter("@Brithday", SqlDbType.DateTime);
-            parBrithday.Value = objcmsCustomerDO.Brithday as object;
+            parBrithday.Value = objcmsCustomerDO.Brithday;
             SelectCommand.Parameters.Add(parBrithday); 
 				
             SqlParameter parEmail = new SqlParameter("@Email", SqlDbType.NVarChar);
-            parEmail.Value = objcmsCustomerDO.Email as string;
+            parEmail.Value = objcmsCustomerDO.Email;
             SelectCommand.Parameters.Add(parEmail); 
 				
             SqlParameter parPhone = new SqlParameter("@Phone", SqlDbType.NVarChar);
-            parPhone.Value = objcmsCustomerDO.Phone as string;
+            parPhone.Value = objcmsCustomerDO.Phone;
             SelectCommand.Parameters.Add(parPhone); 
 				
             SqlParameter parAddress = new SqlParameter("@Address", SqlDbType.NVarChar);
-            parAddress.Value = objcmsCustomerDO.Address as string;
+            parAddress.Value = objcmsCustomerDO.Address;
             SelectCommand.Parameters.Add(parAddress); 
 				
             SqlParameter parRegisterDay = new SqlParameter("@RegisterDay", SqlDbType.DateTime);
-            parRegisterDay.Value = objcmsCustomerDO.RegisterDay as object;
+            parRegisterDay.Value = objcmsCustomerDO.RegisterDay;
             SelectCommand.Parameters.Add(parRegisterDay); 
 				
             SqlParameter parIsEnable = new SqlParameter("@IsEnable", SqlDbType.Bit);
-            parIsEnable.Value = objcmsCustomerDO.IsEnable as object;
+            parIsEnable.Value = objcmsCustomerDO.IsEnable;
             SelectCommand.Parameters.Add(parIsEnable);
 
             SqlParameter parIsVangLai = new SqlParameter("@IsVangLai", SqlDbType.Bit);
-            parIsVangLai.Value = objcmsCustomerDO.IsVangLai as object;
+            parIsVangLai.Value = objcmsCustomerDO.IsVangLai;
             SelectCommand.Parameters.Add(parIsVangLai);
 
 		
@@ -148,7 +148,7 @@ namespace QUASATOR.CMS.DAL
             SelectCommand.CommandText = "spcmsCustomer_DeleteByPK";
 
             SqlParameter parId = new SqlParameter("@Id", SqlDbType.Int);
-            parId.Value = (int)objcmsCustomerDO.Id;
+            parId.Value = objcmsCustomerDO.Id;
             SelectCommand.Parameters.Add(parId);
 
             int result = ExecuteNoneQuery(SelectCommand);
@@ -175,7 +175,7 @@ namespace QUASATOR.CMS.DAL
             SelectCommand.CommandText = "spcmsCustomer_GetByPK";
 
             SqlParameter parId = new SqlParameter("@Id", SqlDbType.Int);
-            parId.Value = (int)objcmsCustomerDO.Id;
+            parId.Value = objcmsCustomerDO.Id;
             SelectCommand.Parameters.Add(parId);
 
             DataSet ds = GetDataSet(SelectCommand);
@@ -211,7 +211,7 @@ namespace QUASATOR.CMS.DAL
             SelectCommand.CommandText = "spcmsCustomer_GetByUserName";
 
             SqlParameter parUserName = new SqlParameter("@UserName", SqlDbType.NVarChar);
-            parUserName.Value = (string)objcmsCustomerDO.UserName;
+            parUserName.Value = objcmsCustomerDO.UserName;
             SelectCommand.Parameters.Add(parUserName);
 
             DataSet ds = GetDataSet(SelectCommand);
@@ -297,11 +297,11 @@ namespace QUASATOR.CMS.DAL
 
            
             SqlParameter parUsername = new SqlParameter("@Username", SqlDbType.NVarChar);
-            parUsername.Value = (string)txtUsername;
+            parUsername.Value = txtUsername;
             SelectCommand.Parameters.Add(parUsername);
 
 		SqlParameter parPassword=new SqlParameter("@Password", SqlDbType.NVarChar);
-            parPassword.Value = (string)txtPassword;
+            parPassword.Value = txtPassword;
             SelectCommand.Parameters.Add(parPassword);
 
 
@@ -323,7 +323,7 @@ namespace QUASATOR.CMS.DAL
 
            
             SqlParameter parUsername = new SqlParameter("@Username", SqlDbType.NVarChar);
-            parUsername.Value = (string)txtUsername;
+            parUsername.Value = txtUsername;
             SelectCommand.Parameters.Add(parUsername);
 
             DataSet ds = GetDataSet(SelectCommand);

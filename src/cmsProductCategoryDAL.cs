@@ -19,27 +19,27 @@ namespace QUASATOR.CMS.DAL
             SelectCommand.CommandText = "spcmsProductCategory_Insert";
 
             SqlParameter parProductCategoryCode = new SqlParameter("@ProductCategoryCode", SqlDbType.NVarChar);
-            parProductCategoryCode.Value = objcmsProductCategoryDO.ProductCategoryCode as string;
+            parProductCategoryCode.Value = objcmsProductCategoryDO.ProductCategoryCode;
             SelectCommand.Parameters.Add(parProductCategoryCode); 
 				
             SqlParameter parProductCategoryTitle = new SqlParameter("@ProductCategoryTitle", SqlDbType.NVarChar);
-            parProductCategoryTitle.Value = objcmsProductCategoryDO.ProductCategoryTitle as string;
+            parProductCategoryTitle.Value = objcmsProductCategoryDO.ProductCategoryTitle;
             SelectCommand.Parameters.Add(parProductCategoryTitle); 
 				
             SqlParameter parDescription = new SqlParameter("@Description", SqlDbType.NVarChar);
-            parDescription.Value = objcmsProductCategoryDO.Description as string;
+            parDescription.Value = objcmsProductCategoryDO.Description;
             SelectCommand.Parameters.Add(parDescription); 
 				
             SqlParameter parOrderID = new SqlParameter("@OrderID", SqlDbType.Int);
-            parOrderID.Value = objcmsProductCategoryDO.OrderID as object;
+            parOrderID.Value = objcmsProductCategoryDO.OrderID;
             SelectCommand.Parameters.Add(parOrderID); 
 				
             SqlParameter parParentID = new SqlParameter("@ParentID", SqlDbType.Int);
-            parParentID.Value = objcmsProductCategoryDO.ParentID as object;
+            parParentID.Value = objcmsProductCategoryDO.ParentID;
             SelectCommand.Parameters.Add(parParentID); 
 				
             SqlParameter parIsHomePage = new SqlParameter("@IsHomePage", SqlDbType.Bit);
-            parIsHomePage.Value = objcmsProductCategoryDO.IsHomePage as object;
+            parIsHomePage.Value = objcmsProductCategoryDO.IsHomePage;
             SelectCommand.Parameters.Add(parIsHomePage); 
 				
 				
@@ -62,31 +62,31 @@ namespace QUASATOR.CMS.DAL
             SelectCommand.CommandText = "spcmsProductCategory_UpdateByPK";
 
             SqlParameter parProductCategoryID = new SqlParameter("@ProductCategoryID", SqlDbType.Int);
-            parProductCategoryID.Value = (int)objcmsProductCategoryDO.ProductCategoryID;
+            parProductCategoryID.Value = objcmsProductCategoryDO.ProductCategoryID;
             SelectCommand.Parameters.Add(parProductCategoryID);
 				
             SqlParameter parProductCategoryCode = new SqlParameter("@ProductCategoryCode", SqlDbType.NVarChar);
-            parProductCategoryCode.Value = objcmsProductCategoryDO.ProductCategoryCode as string;
+            parProductCategoryCode.Value = objcmsProductCategoryDO.ProductCategoryCode;
             SelectCommand.Parameters.Add(parProductCategoryCode); 
 				
             SqlParameter parProductCategoryTitle = new SqlParameter("@ProductCategoryTitle", SqlDbType.NVarChar);
-            parProductCategoryTitle.Value = objcmsProductCategoryDO.ProductCategoryTitle as string;
+            parProductCategoryTitle.Value = objcmsProductCategoryDO.ProductCategoryTitle;
             SelectCommand.Parameters.Add(parProductCategoryTitle); 
 				
             SqlParameter parDescription = new SqlParameter("@Description", SqlDbType.NVarChar);
-            parDescription.Value = objcmsProductCategoryDO.Description as string;
+            parDescription.Value = objcmsProductCategoryDO.Description;
             SelectCommand.Parameters.Add(parDescription); 
 				
             SqlParameter parOrderID = new SqlParameter("@OrderID", SqlDbType.Int);
-            parOrderID.Value = objcmsProductCategoryDO.OrderID as object;
+            parOrderID.Value = objcmsProductCategoryDO.OrderID;
             SelectCommand.Parameters.Add(parOrderID); 
 				
             SqlParameter parParentID = new SqlParameter("@ParentID", SqlDbType.Int);
-            parParentID.Value = objcmsProductCategoryDO.ParentID as object;
+            parParentID.Value = objcmsProductCategoryDO.ParentID;
             SelectCommand.Parameters.Add(parParentID); 
 				
             SqlParameter parIsHomePage = new SqlParameter("@IsHomePage", SqlDbType.Bit);
-            parIsHomePage.Value = objcmsProductCategoryDO.IsHomePage as object;
+            parIsHomePage.Value = objcmsProductCategoryDO.IsHomePage;
             SelectCommand.Parameters.Add(parIsHomePage); 
 				
 		
@@ -109,7 +109,7 @@ namespace QUASATOR.CMS.DAL
             SelectCommand.CommandText = "spcmsProductCategory_DeleteByPK";
 
             SqlParameter parProductCategoryID = new SqlParameter("@ProductCategoryID", SqlDbType.Int);
-            parProductCategoryID.Value = (int)objcmsProductCategoryDO.ProductCategoryID;
+            parProductCategoryID.Value = objcmsProductCategoryDO.ProductCategoryID;
             SelectCommand.Parameters.Add(parProductCategoryID);
 
      
@@ -141,7 +141,7 @@ namespace QUASATOR.CMS.DAL
             SelectCommand.CommandText = "spcmsProductCategory_GetByPK";
 
             SqlParameter parProductCategoryID = new SqlParameter("@ProductCategoryID", SqlDbType.Int);
-            parProductCategoryID.Value = (int)objcmsProductCategoryDO.ProductCategoryID;
+            parProductCategoryID.Value = objcmsProductCategoryDO.ProductCategoryID;
             SelectCommand.Parameters.Add(parProductCategoryID);
 
             DataSet ds = GetDataSet(SelectCommand);
