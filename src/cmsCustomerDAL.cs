@@ -14,62 +14,62 @@ namespace QUASATOR.CMS.DAL
         public int Insert(cmsCustomerDO objcmsCustomerDO)
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsCustomer_Insert";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsCustomer_Insert";
 
             SqlParameter parFullName = new SqlParameter("@FullName", SqlDbType.NVarChar);
             parFullName.Value = objcmsCustomerDO.FullName;
-            SelectCommand.Parameters.Add(parFullName); 
+            cmd.Parameters.Add(parFullName); 
 				
             SqlParameter parUserName = new SqlParameter("@UserName", SqlDbType.NVarChar);
             parUserName.Value = objcmsCustomerDO.UserName;
-            SelectCommand.Parameters.Add(parUserName); 
+            cmd.Parameters.Add(parUserName); 
 				
             SqlParameter parPassword = new SqlParameter("@Password", SqlDbType.NVarChar);
             parPassword.Value = objcmsCustomerDO.Password;
-            SelectCommand.Parameters.Add(parPassword); 
+            cmd.Parameters.Add(parPassword); 
 				
             SqlParameter parSex = new SqlParameter("@Sex", SqlDbType.Bit);
             parSex.Value = objcmsCustomerDO.Sex;
-            SelectCommand.Parameters.Add(parSex); 
+            cmd.Parameters.Add(parSex); 
 				
             SqlParameter parBrithday = new SqlParameter("@Brithday", SqlDbType.DateTime);
             parBrithday.Value = objcmsCustomerDO.Brithday;
-            SelectCommand.Parameters.Add(parBrithday); 
+            cmd.Parameters.Add(parBrithday); 
 				
             SqlParameter parEmail = new SqlParameter("@Email", SqlDbType.NVarChar);
             parEmail.Value = objcmsCustomerDO.Email;
-            SelectCommand.Parameters.Add(parEmail); 
+            cmd.Parameters.Add(parEmail); 
 				
             SqlParameter parPhone = new SqlParameter("@Phone", SqlDbType.NVarChar);
             parPhone.Value = objcmsCustomerDO.Phone;
-            SelectCommand.Parameters.Add(parPhone); 
+            cmd.Parameters.Add(parPhone); 
 				
             SqlParameter parAddress = new SqlParameter("@Address", SqlDbType.NVarChar);
             parAddress.Value = objcmsCustomerDO.Address;
-            SelectCommand.Parameters.Add(parAddress); 
+            cmd.Parameters.Add(parAddress); 
 				
             SqlParameter parRegisterDay = new SqlParameter("@RegisterDay", SqlDbType.DateTime);
             parRegisterDay.Value = objcmsCustomerDO.RegisterDay;
-            SelectCommand.Parameters.Add(parRegisterDay); 
+            cmd.Parameters.Add(parRegisterDay); 
 				
             SqlParameter parIsEnable = new SqlParameter("@IsEnable", SqlDbType.Bit);
             parIsEnable.Value = objcmsCustomerDO.IsEnable;
-            SelectCommand.Parameters.Add(parIsEnable);
+            cmd.Parameters.Add(parIsEnable);
 
             SqlParameter parIsVangLai = new SqlParameter("@IsVangLai", SqlDbType.Bit);
             parIsVangLai.Value = objcmsCustomerDO.IsVangLai;
-            SelectCommand.Parameters.Add(parIsVangLai);
+            cmd.Parameters.Add(parIsVangLai);
 
 
             SqlParameter parID = new SqlParameter("@ID", SqlDbType.Int);
             parID.Direction = ParameterDirection.ReturnValue;
-            SelectCommand.Parameters.Add(parID); 
+            cmd.Parameters.Add(parID); 
 				
-            int result = ExecuteNoneQuery(SelectCommand);
-            if (!Convert.IsDBNull(SelectCommand.Parameters["@ID"]))
-            result = Convert.ToInt32(SelectCommand.Parameters["@ID"].Value);
+            int result = ExecuteNoneQuery(cmd);
+            if (!Convert.IsDBNull(cmd.Parameters["@ID"]))
+            result = Convert.ToInt32(cmd.Parameters["@ID"].Value);
             return result;
 
         }
@@ -77,108 +77,108 @@ namespace QUASATOR.CMS.DAL
         public int Update(cmsCustomerDO objcmsCustomerDO)
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsCustomer_UpdateByPK";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsCustomer_UpdateByPK";
 
             SqlParameter parId = new SqlParameter("@Id", SqlDbType.Int);
             parId.Value = objcmsCustomerDO.Id;
-            SelectCommand.Parameters.Add(parId);
+            cmd.Parameters.Add(parId);
 				
             SqlParameter parFullName = new SqlParameter("@FullName", SqlDbType.NVarChar);
             parFullName.Value = objcmsCustomerDO.FullName;
-            SelectCommand.Parameters.Add(parFullName); 
+            cmd.Parameters.Add(parFullName); 
 				
             SqlParameter parUserName = new SqlParameter("@UserName", SqlDbType.NVarChar);
             parUserName.Value = objcmsCustomerDO.UserName;
-            SelectCommand.Parameters.Add(parUserName); 
+            cmd.Parameters.Add(parUserName); 
 				
             SqlParameter parPassword = new SqlParameter("@Password", SqlDbType.NVarChar);
             parPassword.Value = objcmsCustomerDO.Password;
-            SelectCommand.Parameters.Add(parPassword); 
+            cmd.Parameters.Add(parPassword); 
 				
             SqlParameter parSex = new SqlParameter("@Sex", SqlDbType.Bit);
             parSex.Value = objcmsCustomerDO.Sex;
-            SelectCommand.Parameters.Add(parSex); 
+            cmd.Parameters.Add(parSex); 
 				
             SqlParameter parBrithday = new SqlParameter("@Brithday", SqlDbType.DateTime);
             parBrithday.Value = objcmsCustomerDO.Brithday;
-            SelectCommand.Parameters.Add(parBrithday); 
+            cmd.Parameters.Add(parBrithday); 
 				
             SqlParameter parEmail = new SqlParameter("@Email", SqlDbType.NVarChar);
             parEmail.Value = objcmsCustomerDO.Email;
-            SelectCommand.Parameters.Add(parEmail); 
+            cmd.Parameters.Add(parEmail); 
 				
             SqlParameter parPhone = new SqlParameter("@Phone", SqlDbType.NVarChar);
             parPhone.Value = objcmsCustomerDO.Phone;
-            SelectCommand.Parameters.Add(parPhone); 
+            cmd.Parameters.Add(parPhone); 
 				
             SqlParameter parAddress = new SqlParameter("@Address", SqlDbType.NVarChar);
             parAddress.Value = objcmsCustomerDO.Address;
-            SelectCommand.Parameters.Add(parAddress); 
+            cmd.Parameters.Add(parAddress); 
 				
             SqlParameter parRegisterDay = new SqlParameter("@RegisterDay", SqlDbType.DateTime);
             parRegisterDay.Value = objcmsCustomerDO.RegisterDay;
-            SelectCommand.Parameters.Add(parRegisterDay); 
+            cmd.Parameters.Add(parRegisterDay); 
 				
             SqlParameter parIsEnable = new SqlParameter("@IsEnable", SqlDbType.Bit);
             parIsEnable.Value = objcmsCustomerDO.IsEnable;
-            SelectCommand.Parameters.Add(parIsEnable);
+            cmd.Parameters.Add(parIsEnable);
 
             SqlParameter parIsVangLai = new SqlParameter("@IsVangLai", SqlDbType.Bit);
             parIsVangLai.Value = objcmsCustomerDO.IsVangLai;
-            SelectCommand.Parameters.Add(parIsVangLai);
+            cmd.Parameters.Add(parIsVangLai);
 
 		
             SqlParameter parErrorCode = new SqlParameter("@ErrorCode", SqlDbType.Int);
             parErrorCode.Direction = ParameterDirection.ReturnValue;
-            SelectCommand.Parameters.Add(parErrorCode); 
+            cmd.Parameters.Add(parErrorCode); 
 
-            int result = ExecuteNoneQuery(SelectCommand);
-            if (!Convert.IsDBNull(SelectCommand.Parameters["@ErrorCode"]))
-            result = Convert.ToInt32(SelectCommand.Parameters["@ErrorCode"].Value);
+            int result = ExecuteNoneQuery(cmd);
+            if (!Convert.IsDBNull(cmd.Parameters["@ErrorCode"]))
+            result = Convert.ToInt32(cmd.Parameters["@ErrorCode"].Value);
             return result;
         }
 
         public int Delete(cmsCustomerDO objcmsCustomerDO)
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsCustomer_DeleteByPK";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsCustomer_DeleteByPK";
 
             SqlParameter parId = new SqlParameter("@Id", SqlDbType.Int);
             parId.Value = objcmsCustomerDO.Id;
-            SelectCommand.Parameters.Add(parId);
+            cmd.Parameters.Add(parId);
 
-            int result = ExecuteNoneQuery(SelectCommand);
+            int result = ExecuteNoneQuery(cmd);
             return result;
         }
 
         public int DeleteAll()
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsCustomer_DeleteAll";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsCustomer_DeleteAll";
 
 		
-		    int result = ExecuteNoneQuery(SelectCommand);
+		    int result = ExecuteNoneQuery(cmd);
 		    return result;
         }
 
         public cmsCustomerDO Select(cmsCustomerDO objcmsCustomerDO)
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsCustomer_GetByPK";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsCustomer_GetByPK";
 
             SqlParameter parId = new SqlParameter("@Id", SqlDbType.Int);
             parId.Value = objcmsCustomerDO.Id;
-            SelectCommand.Parameters.Add(parId);
+            cmd.Parameters.Add(parId);
 
-            DataSet ds = GetDataSet(SelectCommand);
+            DataSet ds = GetDataSet(cmd);
             DataRow dr = null;
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
@@ -206,15 +206,15 @@ namespace QUASATOR.CMS.DAL
 		public cmsCustomerDO SelectByUsername(cmsCustomerDO objcmsCustomerDO)
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsCustomer_GetByUserName";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsCustomer_GetByUserName";
 
             SqlParameter parUserName = new SqlParameter("@UserName", SqlDbType.NVarChar);
             parUserName.Value = objcmsCustomerDO.UserName;
-            SelectCommand.Parameters.Add(parUserName);
+            cmd.Parameters.Add(parUserName);
 
-            DataSet ds = GetDataSet(SelectCommand);
+            DataSet ds = GetDataSet(cmd);
             DataRow dr = null;
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
@@ -241,11 +241,11 @@ namespace QUASATOR.CMS.DAL
         public ArrayList SelectAll1()
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsCustomer_GetAll";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsCustomer_GetAll";
 
-            DataSet ds = GetDataSet(SelectCommand);
+            DataSet ds = GetDataSet(cmd);
             DataTable dt = null;
             ArrayList arr = new ArrayList();
             if (ds != null && ds.Tables.Count > 0)
@@ -276,11 +276,11 @@ namespace QUASATOR.CMS.DAL
         public DataTable SelectAll()
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsCustomer_GetAll";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsCustomer_GetAll";
 
-            DataSet ds = GetDataSet(SelectCommand);
+            DataSet ds = GetDataSet(cmd);
             DataTable dt = null;
             if (ds != null && ds.Tables.Count > 0)
             {
@@ -291,21 +291,21 @@ namespace QUASATOR.CMS.DAL
 
         public DataTable SelectLogin(string txtUsername, string txtPassword)
         {
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsCustomer_Login";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsCustomer_Login";
 
            
             SqlParameter parUsername = new SqlParameter("@Username", SqlDbType.NVarChar);
             parUsername.Value = txtUsername;
-            SelectCommand.Parameters.Add(parUsername);
+            cmd.Parameters.Add(parUsername);
 
 		SqlParameter parPassword=new SqlParameter("@Password", SqlDbType.NVarChar);
             parPassword.Value = txtPassword;
-            SelectCommand.Parameters.Add(parPassword);
+            cmd.Parameters.Add(parPassword);
 
 
-            DataSet ds = GetDataSet(SelectCommand);
+            DataSet ds = GetDataSet(cmd);
             DataTable dt = null;
             if (ds != null && ds.Tables.Count > 0)
             {
@@ -317,16 +317,16 @@ namespace QUASATOR.CMS.DAL
         public DataTable SelectRegistration(string txtUsername)
         {
  
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsCustomer_SelectRegistration";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsCustomer_SelectRegistration";
 
            
             SqlParameter parUsername = new SqlParameter("@Username", SqlDbType.NVarChar);
             parUsername.Value = txtUsername;
-            SelectCommand.Parameters.Add(parUsername);
+            cmd.Parameters.Add(parUsername);
 
-            DataSet ds = GetDataSet(SelectCommand);
+            DataSet ds = GetDataSet(cmd);
             DataTable dt = null;
             if (ds != null && ds.Tables.Count > 0)
             {

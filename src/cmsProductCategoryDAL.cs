@@ -14,42 +14,42 @@ namespace QUASATOR.CMS.DAL
         public int Insert(cmsProductCategoryDO objcmsProductCategoryDO)
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsProductCategory_Insert";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsProductCategory_Insert";
 
             SqlParameter parProductCategoryCode = new SqlParameter("@ProductCategoryCode", SqlDbType.NVarChar);
             parProductCategoryCode.Value = objcmsProductCategoryDO.ProductCategoryCode;
-            SelectCommand.Parameters.Add(parProductCategoryCode); 
+            cmd.Parameters.Add(parProductCategoryCode); 
 				
             SqlParameter parProductCategoryTitle = new SqlParameter("@ProductCategoryTitle", SqlDbType.NVarChar);
             parProductCategoryTitle.Value = objcmsProductCategoryDO.ProductCategoryTitle;
-            SelectCommand.Parameters.Add(parProductCategoryTitle); 
+            cmd.Parameters.Add(parProductCategoryTitle); 
 				
             SqlParameter parDescription = new SqlParameter("@Description", SqlDbType.NVarChar);
             parDescription.Value = objcmsProductCategoryDO.Description;
-            SelectCommand.Parameters.Add(parDescription); 
+            cmd.Parameters.Add(parDescription); 
 				
             SqlParameter parOrderID = new SqlParameter("@OrderID", SqlDbType.Int);
             parOrderID.Value = objcmsProductCategoryDO.OrderID;
-            SelectCommand.Parameters.Add(parOrderID); 
+            cmd.Parameters.Add(parOrderID); 
 				
             SqlParameter parParentID = new SqlParameter("@ParentID", SqlDbType.Int);
             parParentID.Value = objcmsProductCategoryDO.ParentID;
-            SelectCommand.Parameters.Add(parParentID); 
+            cmd.Parameters.Add(parParentID); 
 				
             SqlParameter parIsHomePage = new SqlParameter("@IsHomePage", SqlDbType.Bit);
             parIsHomePage.Value = objcmsProductCategoryDO.IsHomePage;
-            SelectCommand.Parameters.Add(parIsHomePage); 
+            cmd.Parameters.Add(parIsHomePage); 
 				
 				
             SqlParameter parID = new SqlParameter("@ID", SqlDbType.Int);
             parID.Direction = ParameterDirection.ReturnValue;
-            SelectCommand.Parameters.Add(parID); 
+            cmd.Parameters.Add(parID); 
 				
-            int result = ExecuteNoneQuery(SelectCommand);
-            if (!Convert.IsDBNull(SelectCommand.Parameters["@ID"]))
-            result = Convert.ToInt32(SelectCommand.Parameters["@ID"].Value);
+            int result = ExecuteNoneQuery(cmd);
+            if (!Convert.IsDBNull(cmd.Parameters["@ID"]))
+            result = Convert.ToInt32(cmd.Parameters["@ID"].Value);
             return result;
 
         }
@@ -57,46 +57,46 @@ namespace QUASATOR.CMS.DAL
         public int Update(cmsProductCategoryDO objcmsProductCategoryDO)
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsProductCategory_UpdateByPK";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsProductCategory_UpdateByPK";
 
             SqlParameter parProductCategoryID = new SqlParameter("@ProductCategoryID", SqlDbType.Int);
             parProductCategoryID.Value = objcmsProductCategoryDO.ProductCategoryID;
-            SelectCommand.Parameters.Add(parProductCategoryID);
+            cmd.Parameters.Add(parProductCategoryID);
 				
             SqlParameter parProductCategoryCode = new SqlParameter("@ProductCategoryCode", SqlDbType.NVarChar);
             parProductCategoryCode.Value = objcmsProductCategoryDO.ProductCategoryCode;
-            SelectCommand.Parameters.Add(parProductCategoryCode); 
+            cmd.Parameters.Add(parProductCategoryCode); 
 				
             SqlParameter parProductCategoryTitle = new SqlParameter("@ProductCategoryTitle", SqlDbType.NVarChar);
             parProductCategoryTitle.Value = objcmsProductCategoryDO.ProductCategoryTitle;
-            SelectCommand.Parameters.Add(parProductCategoryTitle); 
+            cmd.Parameters.Add(parProductCategoryTitle); 
 				
             SqlParameter parDescription = new SqlParameter("@Description", SqlDbType.NVarChar);
             parDescription.Value = objcmsProductCategoryDO.Description;
-            SelectCommand.Parameters.Add(parDescription); 
+            cmd.Parameters.Add(parDescription); 
 				
             SqlParameter parOrderID = new SqlParameter("@OrderID", SqlDbType.Int);
             parOrderID.Value = objcmsProductCategoryDO.OrderID;
-            SelectCommand.Parameters.Add(parOrderID); 
+            cmd.Parameters.Add(parOrderID); 
 				
             SqlParameter parParentID = new SqlParameter("@ParentID", SqlDbType.Int);
             parParentID.Value = objcmsProductCategoryDO.ParentID;
-            SelectCommand.Parameters.Add(parParentID); 
+            cmd.Parameters.Add(parParentID); 
 				
             SqlParameter parIsHomePage = new SqlParameter("@IsHomePage", SqlDbType.Bit);
             parIsHomePage.Value = objcmsProductCategoryDO.IsHomePage;
-            SelectCommand.Parameters.Add(parIsHomePage); 
+            cmd.Parameters.Add(parIsHomePage); 
 				
 		
             SqlParameter parErrorCode = new SqlParameter("@ErrorCode", SqlDbType.Int);
             parErrorCode.Direction = ParameterDirection.ReturnValue;
-            SelectCommand.Parameters.Add(parErrorCode); 
+            cmd.Parameters.Add(parErrorCode); 
 																			
-            int result = ExecuteNoneQuery(SelectCommand);
-            if (!Convert.IsDBNull(SelectCommand.Parameters["@ErrorCode"]))
-            result = Convert.ToInt32(SelectCommand.Parameters["@ErrorCode"].Value);
+            int result = ExecuteNoneQuery(cmd);
+            if (!Convert.IsDBNull(cmd.Parameters["@ErrorCode"]))
+            result = Convert.ToInt32(cmd.Parameters["@ErrorCode"].Value);
             return result;
 
         }
@@ -104,18 +104,18 @@ namespace QUASATOR.CMS.DAL
         public int Delete(cmsProductCategoryDO objcmsProductCategoryDO)
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsProductCategory_DeleteByPK";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsProductCategory_DeleteByPK";
 
             SqlParameter parProductCategoryID = new SqlParameter("@ProductCategoryID", SqlDbType.Int);
             parProductCategoryID.Value = objcmsProductCategoryDO.ProductCategoryID;
-            SelectCommand.Parameters.Add(parProductCategoryID);
+            cmd.Parameters.Add(parProductCategoryID);
 
      
        
 						
-            int result = ExecuteNoneQuery(SelectCommand);
+            int result = ExecuteNoneQuery(cmd);
             return result;
 
 
@@ -124,27 +124,27 @@ namespace QUASATOR.CMS.DAL
         public int DeleteAll()
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsProductCategory_DeleteAll";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsProductCategory_DeleteAll";
 
 		
-		    int result = ExecuteNoneQuery(SelectCommand);
+		    int result = ExecuteNoneQuery(cmd);
 		    return result;
         }
 
         public cmsProductCategoryDO Select(cmsProductCategoryDO objcmsProductCategoryDO)
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsProductCategory_GetByPK";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsProductCategory_GetByPK";
 
             SqlParameter parProductCategoryID = new SqlParameter("@ProductCategoryID", SqlDbType.Int);
             parProductCategoryID.Value = objcmsProductCategoryDO.ProductCategoryID;
-            SelectCommand.Parameters.Add(parProductCategoryID);
+            cmd.Parameters.Add(parProductCategoryID);
 
-            DataSet ds = GetDataSet(SelectCommand);
+            DataSet ds = GetDataSet(cmd);
             DataRow dr = null;
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
@@ -165,11 +165,11 @@ namespace QUASATOR.CMS.DAL
         public ArrayList SelectAll1()
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsProductCategory_GetAll";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsProductCategory_GetAll";
 
-            DataSet ds = GetDataSet(SelectCommand);
+            DataSet ds = GetDataSet(cmd);
             DataTable dt = null;
             ArrayList arr = new ArrayList();
             if (ds != null && ds.Tables.Count > 0)
@@ -195,11 +195,11 @@ namespace QUASATOR.CMS.DAL
         public DataTable SelectAll()
         {
             
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsProductCategory_GetAll";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsProductCategory_GetAll";
 
-            DataSet ds = GetDataSet(SelectCommand);
+            DataSet ds = GetDataSet(cmd);
             DataTable dt = null;
             if (ds != null && ds.Tables.Count > 0)
             {
@@ -210,11 +210,11 @@ namespace QUASATOR.CMS.DAL
 
         public DataTable SelectHomePage()
         {
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsProductCategory_GetHomePage";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsProductCategory_GetHomePage";
 
-            DataSet ds = GetDataSet(SelectCommand);
+            DataSet ds = GetDataSet(cmd);
             DataTable dt = null;
             if (ds != null && ds.Tables.Count > 0)
             {
@@ -226,14 +226,14 @@ namespace QUASATOR.CMS.DAL
         public cmsProductCategoryDO Selectbycode(cmsProductCategoryDO DO)
         {
 
-            SqlCommand SelectCommand = new SqlCommand();
-            SelectCommand.CommandType = CommandType.StoredProcedure;
-            SelectCommand.CommandText = "spcmsProductCategory_GetByCode";
+            SqlCommand cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = "spcmsProductCategory_GetByCode";
             SqlParameter parcmsProductCategoryCode = new SqlParameter("@ProductCategoryCode", SqlDbType.NVarChar);
             parcmsProductCategoryCode.Value = DO.ProductCategoryCode;
-            SelectCommand.Parameters.Add(parcmsProductCategoryCode);
+            cmd.Parameters.Add(parcmsProductCategoryCode);
 
-            DataSet ds = GetDataSet(SelectCommand);
+            DataSet ds = GetDataSet(cmd);
             DataRow dr = null;
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
