@@ -248,7 +248,7 @@ namespace QUASATOR.CMS.DAL
         /// <summary>
         /// For Get records of cmsMenu Table by Type
         /// </summary> 
-        public DataTable Selectmenu(int ParentID)
+        public DataTable Selectmenu(int type)
         {
             // The argument is bound to @Type, so the procedure filters by this integer as a type.
             SqlCommand cmd = new SqlCommand();
@@ -257,7 +257,7 @@ namespace QUASATOR.CMS.DAL
             cmd.CommandText = "spcmsMenu_Selectmenu";
 
             SqlParameter param = new SqlParameter("@Type", SqlDbType.Int);
-            param.Value = ParentID;
+            param.Value = type;
             cmd.Parameters.Add(param);
 
             DataSet ds = GetDataSet(cmd);

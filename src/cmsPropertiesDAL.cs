@@ -244,17 +244,15 @@ namespace QUASATOR.CMS.DAL
         /// Returns every property row for one product category as a table. The result is null when
         /// no table comes back and an empty table when nothing matches.
         /// </summary>
-        public DataTable SelectByProductCategory(int pid)
+        public DataTable SelectByProductCategory(int productCategoryID)
 		{
 			SqlCommand sqlCommand = new SqlCommand();
 			sqlCommand.CommandType = CommandType.StoredProcedure;
 			sqlCommand.CommandText = "spcmsProperties_GetByProductCateID";
 			
-			// The local name is prmPID, but the procedure parameter is @ProductCategoryID, and
-			// that name is the one that must match.
-			SqlParameter prmPID = new SqlParameter("@ProductCategoryID", SqlDbType.Int);
-			prmPID.Value = pid;
-			sqlCommand.Parameters.Add(prmPID);
+			SqlParameter prmProductCategoryID = new SqlParameter("@ProductCategoryID", SqlDbType.Int);
+			prmProductCategoryID.Value = productCategoryID;
+			sqlCommand.Parameters.Add(prmProductCategoryID);
 
 			DataSet dstemp = GetDataSet(sqlCommand);
 			DataTable dtbl = null;
