@@ -37,11 +37,11 @@ namespace QUASATOR.CMS.DAL
 			pameter = new SqlParameter("@ID",SqlDbType.Int);
 			pameter.Direction = ParameterDirection.ReturnValue;		
 			objCommand.Parameters.Add(pameter);
-			int errorCode = this.ExecuteNoneQuery(objCommand);
+			int result = this.ExecuteNoneQuery(objCommand);
 			// This overwrites the ExecuteNoneQuery result, so the return value wins whenever the
 			// parameter entry is present.
-			if(! Convert.IsDBNull(objCommand.Parameters["@ID"])) errorCode = Convert.ToInt32(objCommand.Parameters["@ID"].Value);
-			return errorCode;
+			if(! Convert.IsDBNull(objCommand.Parameters["@ID"])) result = Convert.ToInt32(objCommand.Parameters["@ID"].Value);
+			return result;
 		}
 
 		public int Update(cmsEmailDO objcmsEmailDO)
@@ -65,9 +65,9 @@ namespace QUASATOR.CMS.DAL
 			pameter = new SqlParameter("@ErrorCode",SqlDbType.Int);
 			pameter.Direction = ParameterDirection.ReturnValue;		
 			objCommand.Parameters.Add(pameter);
-			int errorCode = this.ExecuteNoneQuery(objCommand);
-			if(! Convert.IsDBNull(objCommand.Parameters["@ErrorCode"])) errorCode = Convert.ToInt32(objCommand.Parameters["@ErrorCode"].Value);
-			return errorCode;
+			int result = this.ExecuteNoneQuery(objCommand);
+			if(! Convert.IsDBNull(objCommand.Parameters["@ErrorCode"])) result = Convert.ToInt32(objCommand.Parameters["@ErrorCode"].Value);
+			return result;
 		}
 
 		/// <summary>
@@ -83,8 +83,8 @@ namespace QUASATOR.CMS.DAL
 			pameter = new SqlParameter("@EmailID",SqlDbType.Int);
 			pameter.Value = objcmsEmailDO.EmailID ;
 			objCommand.Parameters.Add(pameter);
-			int errorCode = this.ExecuteNoneQuery(objCommand);
-			return errorCode;
+			int result = this.ExecuteNoneQuery(objCommand);
+			return result;
 		}
 		/// <summary>
 		/// The command has no parameters, so every row the procedure covers is removed in one call.
@@ -95,8 +95,8 @@ namespace QUASATOR.CMS.DAL
 			objCommand.CommandType = CommandType.StoredProcedure;
 			objCommand.CommandText = "spcmsEmail_DeleteAll";			
 			
-			int errorCode = this.ExecuteNoneQuery(objCommand);
-			return errorCode;
+			int result = this.ExecuteNoneQuery(objCommand);
+			return result;
 		}
 		/// <summary>
 		/// Fills and returns the same object passed in, keyed by its EmailID. If no row comes back,

@@ -32,9 +32,9 @@ namespace QUASATOR.CMS.DAL
 			pameter = new SqlParameter("@ID",SqlDbType.Int);
 			pameter.Direction = ParameterDirection.ReturnValue;		
 			objCommand.Parameters.Add(pameter);
-			int errorCode = this.ExecuteNoneQuery(objCommand);
-			if(! Convert.IsDBNull(objCommand.Parameters["@ID"])) errorCode = Convert.ToInt32(objCommand.Parameters["@ID"].Value);
-			return errorCode;
+			int result = this.ExecuteNoneQuery(objCommand);
+			if(! Convert.IsDBNull(objCommand.Parameters["@ID"])) result = Convert.ToInt32(objCommand.Parameters["@ID"].Value);
+			return result;
 		}
 
 		public int Update(cmsOriginDO objcmsOriginDO)
@@ -55,9 +55,9 @@ namespace QUASATOR.CMS.DAL
 			pameter = new SqlParameter("@ErrorCode",SqlDbType.Int);
 			pameter.Direction = ParameterDirection.ReturnValue;		
 			objCommand.Parameters.Add(pameter);
-			int errorCode = this.ExecuteNoneQuery(objCommand);
-			if(! Convert.IsDBNull(objCommand.Parameters["@ErrorCode"])) errorCode = Convert.ToInt32(objCommand.Parameters["@ErrorCode"].Value);
-			return errorCode;
+			int result = this.ExecuteNoneQuery(objCommand);
+			if(! Convert.IsDBNull(objCommand.Parameters["@ErrorCode"])) result = Convert.ToInt32(objCommand.Parameters["@ErrorCode"].Value);
+			return result;
 		}
 
 		/// <summary>
@@ -73,8 +73,8 @@ namespace QUASATOR.CMS.DAL
 			pameter = new SqlParameter("@OriginID",SqlDbType.Int);
 			pameter.Value = objcmsOriginDO.OriginID ;
 			objCommand.Parameters.Add(pameter);
-			int errorCode = this.ExecuteNoneQuery(objCommand);
-			return errorCode;
+			int result = this.ExecuteNoneQuery(objCommand);
+			return result;
 		}
 		/// <summary>
 		/// No parameters: every origin the procedure covers is removed.
@@ -85,8 +85,8 @@ namespace QUASATOR.CMS.DAL
 			objCommand.CommandType = CommandType.StoredProcedure;
 			objCommand.CommandText = "spcmsOrigin_DeleteAll";			
 			
-			int errorCode = this.ExecuteNoneQuery(objCommand);
-			return errorCode;
+			int result = this.ExecuteNoneQuery(objCommand);
+			return result;
 		}
 		/// <summary>
 		/// Fills and returns the same object, keyed by OriginID. With no row it is returned

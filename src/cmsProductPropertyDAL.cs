@@ -34,9 +34,9 @@ namespace QUASATOR.CMS.DAL
 			pameter = new SqlParameter("@ID",SqlDbType.Int);
 			pameter.Direction = ParameterDirection.ReturnValue;		
 			objCommand.Parameters.Add(pameter);
-			int errorCode = this.ExecuteNoneQuery(objCommand);
-			if(! Convert.IsDBNull(objCommand.Parameters["@ID"])) errorCode = Convert.ToInt32(objCommand.Parameters["@ID"].Value);
-			return errorCode;
+			int result = this.ExecuteNoneQuery(objCommand);
+			if(! Convert.IsDBNull(objCommand.Parameters["@ID"])) result = Convert.ToInt32(objCommand.Parameters["@ID"].Value);
+			return result;
 		}
 
 		public int Update(cmsProductPropertyDO objcmsProductPropertyDO)
@@ -60,9 +60,9 @@ namespace QUASATOR.CMS.DAL
 			pameter = new SqlParameter("@ErrorCode",SqlDbType.Int);
 			pameter.Direction = ParameterDirection.ReturnValue;		
 			objCommand.Parameters.Add(pameter);
-			int errorCode = this.ExecuteNoneQuery(objCommand);
-			if(! Convert.IsDBNull(objCommand.Parameters["@ErrorCode"])) errorCode = Convert.ToInt32(objCommand.Parameters["@ErrorCode"].Value);
-			return errorCode;
+			int result = this.ExecuteNoneQuery(objCommand);
+			if(! Convert.IsDBNull(objCommand.Parameters["@ErrorCode"])) result = Convert.ToInt32(objCommand.Parameters["@ErrorCode"].Value);
+			return result;
 		}
 
 		/// <summary>
@@ -88,9 +88,9 @@ namespace QUASATOR.CMS.DAL
 			pameter = new SqlParameter("@ErrorCode",SqlDbType.Int);
 			pameter.Direction = ParameterDirection.ReturnValue;		
 			objCommand.Parameters.Add(pameter);
-			int errorCode = this.ExecuteNoneQuery(objCommand);
-			if(! Convert.IsDBNull(objCommand.Parameters["@ErrorCode"])) errorCode = Convert.ToInt32(objCommand.Parameters["@ErrorCode"].Value);
-			return errorCode;
+			int result = this.ExecuteNoneQuery(objCommand);
+			if(! Convert.IsDBNull(objCommand.Parameters["@ErrorCode"])) result = Convert.ToInt32(objCommand.Parameters["@ErrorCode"].Value);
+			return result;
 		}
 
 
@@ -117,11 +117,11 @@ namespace QUASATOR.CMS.DAL
 			pameter = new SqlParameter("@ErrorCode",SqlDbType.Int);
 			pameter.Direction = ParameterDirection.ReturnValue;		
 			objCommand.Parameters.Add(pameter);
-			int errorCode = this.ExecuteNoneQuery(objCommand);
+			int result = this.ExecuteNoneQuery(objCommand);
 			// The return value replaces the ExecuteNoneQuery count whenever the parameter entry is
 			// present.
-			if(! Convert.IsDBNull(objCommand.Parameters["@ErrorCode"])) errorCode = Convert.ToInt32(objCommand.Parameters["@ErrorCode"].Value);
-			return errorCode;
+			if(! Convert.IsDBNull(objCommand.Parameters["@ErrorCode"])) result = Convert.ToInt32(objCommand.Parameters["@ErrorCode"].Value);
+			return result;
 		}
 
 
@@ -145,8 +145,8 @@ namespace QUASATOR.CMS.DAL
 			pameter = new SqlParameter("@ProductPropertyID",SqlDbType.Int);
 			pameter.Value = objcmsProductPropertyDO.ProductPropertyID ;
 			objCommand.Parameters.Add(pameter);
-			int errorCode = this.ExecuteNoneQuery(objCommand);
-			return errorCode;
+			int result = this.ExecuteNoneQuery(objCommand);
+			return result;
 		}
 
 		/// <summary>
@@ -161,8 +161,8 @@ namespace QUASATOR.CMS.DAL
 			pameter = new SqlParameter("@ProductID",SqlDbType.Int);
 			pameter.Value = productID ;
 			objCommand.Parameters.Add(pameter);
-			int errorCode = this.ExecuteNoneQuery(objCommand);
-			return errorCode;
+			int result = this.ExecuteNoneQuery(objCommand);
+			return result;
 		}
 
 
@@ -194,8 +194,8 @@ namespace QUASATOR.CMS.DAL
 			objCommand.CommandType = CommandType.StoredProcedure;
 			objCommand.CommandText = "spcmsProductProperty_DeleteAll";			
 			
-			int errorCode = this.ExecuteNoneQuery(objCommand);
-			return errorCode;
+			int result = this.ExecuteNoneQuery(objCommand);
+			return result;
 		}
 		/// <summary>
 		/// Fills and returns the object passed in, keyed by ProductPropertyID. With no matching row
